@@ -114,7 +114,7 @@ public class GameTasks : MonoBehaviour {
 					.Collection.GetSpriteIdByName("text_ ("+PlayerPrefs.GetInt("myText")+")"));
 		}
 		
-		if(PlayerPrefs.GetInt("myDay")>25 && PlayerPrefs.GetInt("myDay")<50) {
+		if(PlayerPrefs.GetInt("myDay")>25 && PlayerPrefs.GetInt("myDay")<=50) {
 			GameObject.Find("ftext").GetComponent<tk2dSprite>().color=new Color(1,1,1,0);
 			GameObject.Find("stext").GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
 			GameObject.Find("stext").GetComponent<tk2dSprite>()
