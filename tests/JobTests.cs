@@ -164,8 +164,10 @@ public class JobTests {
 		Assert.Contains("AdMob interstitial interstitial-id shown", Said());
 		OpenPages(3);
 		Assert.Contains("Unity Ads ad shown", Said());
-		OpenPages(50);
+		OpenPages(49);
+		Tap("nextbtn");
 		Assert.Equal(new[] { "DAY 50", "text_ (50)" }, new[] { Shows("day"), Shows("stext") });
+		Host.Run(2.6f);
 		Tap("nextbtn");
 		Assert.Equal("DAY 50", Shows("day"));
 		Assert.Equal(50, PlayerPrefs.GetInt("myDay"));
