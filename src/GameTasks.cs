@@ -66,7 +66,7 @@ public class GameTasks : MonoBehaviour {
 	/// values before calling.
 	/// </summary>
 	private void check(int st,int sd) {
-		// Both buttons stay hidden and disabled until initializer1 restores them 2.5 s later, so
+		// Both buttons stay hidden and disabled until unlockButtons restores them 2.5 s later, so
 		// rapid taps cannot chain page changes and ads.
 		GameObject.Find("backbtn").GetComponent<tk2dSprite>().color=new Color(1,1,1,0);
 		GameObject.Find("nextbtn").GetComponent<tk2dSprite>().color=new Color(1,1,1,0);
@@ -123,10 +123,10 @@ public class GameTasks : MonoBehaviour {
 		}
 		// An interstitial can be shown only once, so a new one is loaded here for the next page.
 		TsAdsManager.InitializeAdmobInterstitial();
-		StartCoroutine(initializer1());
+		StartCoroutine(unlockButtons());
 	}
 	
-	IEnumerator initializer1() {
+	IEnumerator unlockButtons() {
 		yield return new WaitForSeconds(2.5f);
 		TsAdsManager.InitializeAdmobBanner();
 		GameObject.Find("backbtn").GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
