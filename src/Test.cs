@@ -12,8 +12,7 @@ public class Test : MonoBehaviour {
 		Debug.Log ("Test");
 		lines = File.ReadAllLines(@"C:\100 dares.txt");
 		PlayerPrefs.SetInt ("mynum", 5);
-		int myInt = PlayerPrefs.GetInt ("mynum");
-		Debug.Log (myInt);
+		Debug.Log (PlayerPrefs.GetInt ("mynum"));
 		Debug.Log (lines.Length);
 		for (int i = 0; i < lines.Length; i++) {
 			// puntaje needs at least one entry per dare line; each dare goes before its score.
@@ -23,7 +22,7 @@ public class Test : MonoBehaviour {
 	}
 	
 	void callRandomLine () {
-		string[] lines = System.IO.File.ReadAllLines(@"C:\100 dares.txt");
+		string[] lines = File.ReadAllLines(@"C:\100 dares.txt");
 		// Integer Range excludes 50, picking 0 to 49.
 		randomline = Random.Range(0, 50);
 		for (int i = 0; i < lines.Length; i++) {

@@ -143,21 +143,13 @@ public class TsAdsManager : MonoBehaviour {
 	
 	public static void InitializeUnityAds () {
 		
-		string UnityID = null;
-		
-		UnityID = AndroidUnityIDLoc;
-		
-		if (Advertisement.isSupported) Advertisement.Initialize (UnityID);
+		if (Advertisement.isSupported) Advertisement.Initialize (AndroidUnityIDLoc);
 		
 	}
 	
 	public static void ShowUnityAd() {
 		
 		#region With Banner Space
-			string UnityID = null;
-
-			UnityID = AndroidUnityIDLoc;
-
 			// When no Unity ad is ready, an AdMob interstitial is shown instead.
 			if (Advertisement.IsReady())
 				Advertisement.Show ();
