@@ -1,15 +1,16 @@
-// One test a job, through the game's scripts on the levels that example/ builds, then the rules they
-// rest on. The stand-ins keep static state, so all tests stand in this one class and run one at a time.
+// One test for each thing the game does, through its scripts on the levels that example/ builds, then
+// the rules they rest on. The stand-ins keep static state, so all tests stand in this one class and
+// run one at a time.
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-public class JobTests {
+public class GameTests {
 	StringWriter output = new StringWriter();
 
-	public JobTests() {
+	public GameTests() {
 		System.Console.SetOut(output);
 		File.Delete("PlayerPrefs.txt");
 		GameManager.Instance.b_ExitDialogEnable = false;
